@@ -41,3 +41,14 @@ namespace Obsalin
         public string verification_status { get => verificationStatus; set => verificationStatus = value; }
     }
 }
+
+namespace Obsalin
+{
+    public class CeylonpropertyLkUserImages
+    {
+    }
+
+    public class CeylonpropertyLkShowroomAddress
+    {
+    }
+}
