@@ -40,7 +40,7 @@ namespace Obsalin
 		{
 			if (!string.IsNullOrEmpty(Session.Cfg.FilterUrls))
 			{
-				string[] array = Session.Cfg.FilterUrls.Split(Module1.SERT("✽", 888284993), StringSplitOptions.None);
+				string[] array = Session.Cfg.FilterUrls.Split(new[] { Module1.SERT("✽", 888284993) }, StringSplitOptions.None);
 				Browser.InitFilterUrl(array, CoreWebView2WebResourceContext.All);
 			}
 		}
@@ -62,7 +62,7 @@ namespace Obsalin
 			BtnExportToExcel.Visible = Result.Datas.Count > 0;
 			timerSaveSetting.Enabled = false;
 			timerSaveToDb.Enabled = false;
-			Session.LastUpdate = DateTime.Now;
+			Session.LastUpdate = DateTime.UtcNow;
 			SaveSession(false);
 		}
 
