@@ -62,7 +62,8 @@ namespace Obsalin
 
 		private void BtnProses_Click(object sender, EventArgs e)
 		{
-			if (Session.IsProcessing)
+			// The button reads CT's Stop while a run goes.
+			if (BtnProses.Text == BaseConfig<CT>.Current.Stop)
 				EndProcessing();
 			else
 				Start();
