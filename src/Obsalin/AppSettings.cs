@@ -1,5 +1,3 @@
-using System;
-
 namespace Obsalin
 {
     public class AppSettings
@@ -66,13 +64,13 @@ namespace Obsalin
             Password = "";
             PhoneFormat = "";
             FilterPhoneInitial = "";
-            IsSaveOnlyHasPhone = Convert.ToBoolean(0);
-            IntervalListMin = Convert.ToInt32(1);
-            IntervalListMax = Convert.ToInt32(5);
-            IntervalNextPageMin = Convert.ToInt32(1);
-            IntervalNextPageMax = Convert.ToInt32(5);
-            IntervalDetailMin = Convert.ToInt32(1);
-            IntervalDetailMax = Convert.ToInt32(5);
+            IsSaveOnlyHasPhone = false;
+            IntervalListMin = 1;
+            IntervalListMax = 5;
+            IntervalNextPageMin = 1;
+            IntervalNextPageMax = 5;
+            IntervalDetailMin = 1;
+            IntervalDetailMax = 5;
             FilterUrls = "";
         }
     }
