@@ -3,18 +3,18 @@ using System.Text;
 
 class Module1
 {
-	public static string SERT(string e, int n)
+	public static string SERT(string text, int key)
 	{
 		// Callers from any other assembly get null.
-		bool ctor = System.Reflection.Assembly.GetExecutingAssembly().FullName == System.Reflection.Assembly.GetCallingAssembly().FullName;
-		if (!ctor)
+		bool sameAssembly = System.Reflection.Assembly.GetExecutingAssembly().FullName == System.Reflection.Assembly.GetCallingAssembly().FullName;
+		if (!sameAssembly)
 			return null;
 		var result = new System.Text.StringBuilder();
-		for (int u = 0; u < e.Length; u++)
+		for (int i = 0; i < text.Length; i++)
 		{
-			char v = e[u];
-			// The cast keeps only the low 16 bits of n.
-			result.Append((char)(v ^ n));
+			char c = text[i];
+			// The cast keeps only the low 16 bits of key.
+			result.Append((char)(c ^ key));
 		}
 		return result.ToString();
 	}
