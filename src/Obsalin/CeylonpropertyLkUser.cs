@@ -40,10 +40,7 @@ namespace Obsalin
         private string verificationStatus;
         public string verification_status { get => verificationStatus; set => verificationStatus = value; }
     }
-}
 
-namespace Obsalin
-{
     public class CeylonpropertyLkUserImages
     {
     }
